@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using FenveMex.Models;
+using FenveMex.ViewModels;
+using System.Net.Http;
+using Newtonsoft.Json;
+using FenveMex.Utils;
+
+namespace FenveMex
+{
+	public class FactsViewModel :  ViewModelBase
+	{
+
+        List<Fact> _source;
+        public List<Fact> source
+        {
+            get => _source;
+            set => SetProperty(ref _source, value);
+        }
+
+
+		bool _contentLoading;
+		public bool contentLoading
+		{
+
+			get => _contentLoading;
+			set => SetProperty(ref _contentLoading, value);
+		}
+
+		bool _contentLoaded;
+		public bool contentLoaded
+		{
+
+			get => _contentLoaded;
+			set => SetProperty(ref _contentLoaded, value);
+		}
+
+		public string Title
+		{
+
+			// Index 3 of PageTitles is the facts title, matching titleFacts in MainViewModel.
+			get => PageTitles[Settings.Lang][3];
+		}
+
+
+		public async Task getFacts()
+		{
+
+			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getFacts/" + Settings.Lang);
+
+			var valueString = await Task.FromResult(response);
+            source = JsonConvert.DeserializeObject<List<Fact>>(valueString);
+
+            contentLoading = false;
+			// This toggles rather than sets; it becomes true only because the constructor set it
+			// false first, so a second call would flip it back to false.
+			contentLoaded =! contentLoaded;
+		}
+
+        public FactsViewModel()
+        {
+
+			contentLoaded = false;
+			contentLoading = true;
+
+			// Not awaited, so a failed request leaves contentLoading true and the exception
+			// unobserved.
+			getFacts();
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using FenveMex.Models;
+using FenveMex.ViewModels;
+using System.Net.Http;
+using Newtonsoft.Json;
+using FenveMex.Utils;
+
+namespace FenveMex
+{
+	public class ToDoViewModel :  ViewModelBase
+	{
+
+		bool _contentLoading;
+		public bool contentLoading
+		{
+
+			get => _contentLoading;
+			set => SetProperty(ref _contentLoading, value);
+		}
+
+		bool _contentLoaded;
+		public bool contentLoaded
+		{
+
+			get => _contentLoaded;
+			set => SetProperty(ref _contentLoaded, value);
+		}
+
+		public string Title
+		{
+
+			// Index 1 of PageTitles is the things-to-do title, as in titleToDo.
+			get => PageTitles[Settings.Lang][1];
+		}
+
+
+		List<ToDo> _source;
+		public List<ToDo> source
+		{
+			get => _source;
+			set => SetProperty(ref _source, value);
+		}
+
+
+		public async Task getToDos()
+		{
+
+			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getToDos/" + Settings.Lang);
+
+			var valueString = await Task.FromResult(response);
+			source = JsonConvert.DeserializeObject<List<ToDo>>(valueString);
+
+			contentLoading = false;
+			contentLoaded = true;
+		}
+
+
+        public ToDoViewModel()
+        {
+
+			contentLoaded = false;
+			contentLoading = true;
+
+			// Not awaited; if the request fails, contentLoading stays true and contentLoaded
+			// false.
+			getToDos();
+        }
+    }
+}
