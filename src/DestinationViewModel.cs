@@ -1,6 +1,5 @@
 using FenveMex.ViewModels;
 using FenveMex.Models;
-using FenveMex.Persistence;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using FenveMex.Utils;

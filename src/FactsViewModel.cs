@@ -52,9 +52,7 @@ namespace FenveMex
             source = JsonConvert.DeserializeObject<List<Fact>>(valueString);
 
             contentLoading = false;
-			// This toggles rather than sets; it becomes true only because the constructor set it
-			// false first, so a second call would flip it back to false.
-			contentLoaded =! contentLoaded;
+			contentLoaded = true;
 		}
 
         public FactsViewModel()

@@ -1,5 +1,4 @@
 using System.ComponentModel.Design;
-using FenveMex.Persistence;
 using FenveMex.ViewModels;
 using FenveMex.Utils;
 

@@ -1,5 +1,4 @@
 using System;
-using FenveMex.Droid;
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;
 using Xamarin.Forms;

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace FenveMex.Views
+{
+    public partial class FactsPage : ContentPage
+    {
+        public FactsPage()
+        {
+            InitializeComponent();
+
+            BindingContext = new FactsViewModel();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace FenveMex.Views
+{
+    public partial class GettingHerePage : ContentPage
+    {
+        public GettingHerePage()
+        {
+            InitializeComponent();
+
+            BindingContext = new GettingHereViewModel();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace FenveMex.Views
+{
+    public partial class NoConnection : ContentPage
+    {
+        public NoConnection()
+        {
+            InitializeComponent();
+
+            BindingContext = new NoConnectionViewModel();
+        }
+    }
+}
