@@ -2,7 +2,6 @@
 // typed lines: a number taps that thing, `back` goes back, an empty line shows the page again,
 // `quit` ends.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;

@@ -26,17 +26,20 @@ namespace Plugin.Settings
 	class FileSettings : ISettings
 	{
 		readonly string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "FenveMex.settings");
+		readonly Dictionary<string, string> values;
 
-		Dictionary<string, string> Read() => File.Exists(path)
-			? File.ReadAllLines(path).Select(l => l.Split(new[] { '=' }, 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1])
-			: new Dictionary<string, string>();
+		public FileSettings()
+		{
+			values = File.Exists(path)
+				? File.ReadAllLines(path).Select(l => l.Split(new[] { '=' }, 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1])
+				: new Dictionary<string, string>();
+		}
 
 		public string GetValueOrDefault(string key, string defaultValue) =>
-			Read().TryGetValue(key, out var value) ? value : defaultValue;
+			values.TryGetValue(key, out var value) ? value : defaultValue;
 
 		public void AddOrUpdateValue(string key, string value)
 		{
-			var values = Read();
 			values[key] = value;
 			File.WriteAllLines(path, values.Select(p => p.Key + "=" + p.Value));
 		}
