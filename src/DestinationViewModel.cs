@@ -105,19 +105,27 @@ namespace FenveMex
 		public async Task getDestinations()
 		{
 
-			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getDestinations/" + Settings.Lang);
+			try
+			{
+				var response = await Client.GetStringAsync("http://www.tourism-guide.example/getDestinations/" + Settings.Lang);
 
-			var valueString = await Task.FromResult(response);
-			Source = JsonConvert.DeserializeObject<List<Destination>>(valueString);
+				var valueString = await Task.FromResult(response);
+				Source = JsonConvert.DeserializeObject<List<Destination>>(valueString);
 
-			contentLoading = false;
-			contentLoaded = true;
+				contentLoading = false;
+				contentLoaded = true;
+			}
+			catch
+			{
+				// A failed request or an unreadable answer ends the loading with nothing shown.
+				contentLoading = false;
+			}
 		}
 
 		public async Task getRegions()
 		{
 
-			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getRegions/" + Settings.Lang);
+			var response = await Client.GetStringAsync("http://www.tourism-guide.example/getRegions/" + Settings.Lang);
 
 			var valueString = await Task.FromResult(response);
 
@@ -127,7 +135,7 @@ namespace FenveMex
 		public async Task getSights()
 		{
 
-			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getSights/" + Settings.Lang);
+			var response = await Client.GetStringAsync("http://www.tourism-guide.example/getSights/" + Settings.Lang);
 
 			var valueString = await Task.FromResult(response);
 
@@ -140,7 +148,7 @@ namespace FenveMex
 
 			// Photos are requested without a language code, so the same list is returned for every
 			// language.
-			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getImages");
+			var response = await Client.GetStringAsync("http://www.tourism-guide.example/getImages");
 
 			var valueString = await Task.FromResult(response);
 

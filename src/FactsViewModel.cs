@@ -46,13 +46,21 @@ namespace FenveMex
 		public async Task getFacts()
 		{
 
-			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getFacts/" + Settings.Lang);
+			try
+			{
+				var response = await Client.GetStringAsync("http://www.tourism-guide.example/getFacts/" + Settings.Lang);
 
-			var valueString = await Task.FromResult(response);
-            source = JsonConvert.DeserializeObject<List<Fact>>(valueString);
+				var valueString = await Task.FromResult(response);
+				source = JsonConvert.DeserializeObject<List<Fact>>(valueString);
 
-            contentLoading = false;
-			contentLoaded = true;
+				contentLoading = false;
+				contentLoaded = true;
+			}
+			catch
+			{
+				// A failed request or an unreadable answer ends the loading with nothing shown.
+				contentLoading = false;
+			}
 		}
 
         public FactsViewModel()
@@ -61,8 +69,7 @@ namespace FenveMex
 			contentLoaded = false;
 			contentLoading = true;
 
-			// Not awaited, so a failed request leaves contentLoading true and the exception
-			// unobserved.
+			// Not awaited; a failed request is caught in getFacts, which ends the loading.
 			getFacts();
         }
     }

@@ -70,14 +70,22 @@ namespace FenveMex
 		public async Task getGettingHere()
 		{
 
-			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getGettingHeres/" + Settings.Lang);
+			try
+			{
+				var response = await Client.GetStringAsync("http://www.tourism-guide.example/getGettingHeres/" + Settings.Lang);
 
-			var valueString = await Task.FromResult(response);
+				var valueString = await Task.FromResult(response);
 
-			source = JsonConvert.DeserializeObject<List<GettingHere>>(valueString);
+				source = JsonConvert.DeserializeObject<List<GettingHere>>(valueString);
 
-			contentLoading = false;
-			contentLoaded = true;
+				contentLoading = false;
+				contentLoaded = true;
+			}
+			catch
+			{
+				// A failed request or an unreadable answer ends the loading with nothing shown.
+				contentLoading = false;
+			}
 		}
 			
 		/// <summary>

@@ -67,7 +67,7 @@ namespace FenveMex
 				{ "en", "Tourism Agency under the Culture, Information and Tourism Ministry of KR \n\n Official Tourism Information and Promotion application of the Kyrgyz Republic \n\n © " + System.DateTime.Now.Year + " - All rights reserved\n\n\nSPONSORED BY" },
 				{ "ru", "Департамент туризма при Министерстве культуры, информации и туризма КР \n\n Официальное приложение информационно-туристический Кыргызской Республики \n\n © " + System.DateTime.Now.Year + " - Все права защищены\n\n\nПРИ ПОДДЕРЖКЕ" },
 				{ "tr", "KC Kültür, Enformasyon ve Turizm Bakanlığı - Turizm Daire Başkanlığı \n\n Kırgız Cumhuriyeti Resmi Turizm Tanıtım uygulaması \n\n © " + System.DateTime.Now.Year + " - Tüm hakklar korunmuştur\n\n\nDESTEKLEYEN" },
-				{ "ar", "إدارة السياحة تحت إشراف وزارة الثقافة والإعلام والسياحة بالجمهورية القرغيزية \n\n برنامج الرسمي للمعلومات السياحية في الجمهورية القرغيزية \n\n © " + System.DateTime.Now.Year + " تحت دعم من\n\n\nجميع الحقوق محفوظة" },
+				{ "ar", "إدارة السياحة تحت إشراف وزارة الثقافة والإعلام والسياحة بالجمهورية القرغيزية \n\n برنامج الرسمي للمعلومات السياحية في الجمهورية القرغيزية \n\n © " + System.DateTime.Now.Year + " جميع الحقوق محفوظة\n\n\nتحت دعم من" },
 				{ "ch", "吉尔吉斯共和国文化，信息和旅游部 \n\n 吉尔吉斯共和国旅游信息官网 \n\n © " + System.DateTime.Now.Year + " - 本网站所有内容的版权受法律保护\n\n\n支持下" },
 				{ "kg", "КР Маданият, маалымат жана туризм министирлиги алдындагы Туризм департаменти \n\n Кыргыз Республикасынын расмий туристтик маалымат тиркемеси \n\n © " + System.DateTime.Now.Year + " - Баардык укуктар корголгон\n\n\nДЕМӨӨРЧҮ" }
 			};

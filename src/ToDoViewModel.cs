@@ -46,13 +46,21 @@ namespace FenveMex
 		public async Task getToDos()
 		{
 
-			var response = await new HttpClient().GetStringAsync("http://www.tourism-guide.example/getToDos/" + Settings.Lang);
+			try
+			{
+				var response = await Client.GetStringAsync("http://www.tourism-guide.example/getToDos/" + Settings.Lang);
 
-			var valueString = await Task.FromResult(response);
-			source = JsonConvert.DeserializeObject<List<ToDo>>(valueString);
+				var valueString = await Task.FromResult(response);
+				source = JsonConvert.DeserializeObject<List<ToDo>>(valueString);
 
-			contentLoading = false;
-			contentLoaded = true;
+				contentLoading = false;
+				contentLoaded = true;
+			}
+			catch
+			{
+				// A failed request or an unreadable answer ends the loading with nothing shown.
+				contentLoading = false;
+			}
 		}
 
 
@@ -62,7 +70,7 @@ namespace FenveMex
 			contentLoaded = false;
 			contentLoading = true;
 
-			// Not awaited; if the request fails, contentLoading stays true and contentLoaded
+			// Not awaited; if the request fails, getToDos ends the loading and contentLoaded stays
 			// false.
 			getToDos();
         }

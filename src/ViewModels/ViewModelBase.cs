@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Net.Http;
 using System.Runtime.CompilerServices;
 
 namespace FenveMex.ViewModels
@@ -19,6 +20,11 @@ namespace FenveMex.ViewModels
 			{"ar" , new string[] {"الوجهات", "ماذا تفعل", "كيفية الوصول", "حقائق"}},
 			{"ch" , new string[] {"旅游目的地", "活动", "交通", "概况"}},
 		};
+
+		/// <summary>
+		/// One client for every load, so repeated loads reuse its connections.
+		/// </summary>
+		protected static readonly HttpClient Client = new HttpClient();
 
 		public event PropertyChangedEventHandler PropertyChanged;
 

@@ -29,7 +29,8 @@ namespace FenveMex.Views
 
         async void onSightTap(object sender, ItemTappedEventArgs e)
         {
-            if (e == null) return;
+            // Sights show before destinations load, and stay when that load fails.
+            if (e == null || vm.Source == null) return;
             var sight = (Sight)e.Item;
             var list = vm.Source.Where(p => p.sight == sight.id).ToList();
             await Navigation.PushAsync(new DestinationContentPage(list, sight.title));

@@ -166,6 +166,20 @@ namespace FenveMex.Tests
 		}
 
 		[Fact]
+		public void AFailedLoadEndsTheLoadingWithNothingShown()
+		{
+			// The content server stand-in has no Turkish content, so each load gets 404.
+			var host = Start("tr");
+			foreach (var label in new[] { "labelDestination", "labelToDo", "labelGettingHere", "labelFacts" })
+			{
+				dynamic vm = Open(host, label).BindingContext;
+				Assert.True(host.WaitFor(() => !vm.contentLoading));
+				Assert.False(vm.contentLoaded);
+				Back(host);
+			}
+		}
+
+		[Fact]
 		public void FactsStayShownWhenLoadedAgain()
 		{
 			var host = Start("en");
