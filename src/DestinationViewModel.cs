@@ -3,7 +3,6 @@ using FenveMex.Models;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using FenveMex.Utils;
-using System.Net.Http;
 using Newtonsoft.Json;
 
 namespace FenveMex

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using FenveMex.Models;
 using FenveMex.ViewModels;
-using System.Net.Http;
 using Newtonsoft.Json;
 using FenveMex.Utils;
 
