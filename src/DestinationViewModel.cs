@@ -108,8 +108,7 @@ namespace FenveMex
 			{
 				var response = await Client.GetStringAsync("http://www.tourism-guide.example/getDestinations/" + Settings.Lang);
 
-				var valueString = await Task.FromResult(response);
-				Source = JsonConvert.DeserializeObject<List<Destination>>(valueString);
+				Source = JsonConvert.DeserializeObject<List<Destination>>(response);
 
 				contentLoading = false;
 				contentLoaded = true;
@@ -126,9 +125,7 @@ namespace FenveMex
 
 			var response = await Client.GetStringAsync("http://www.tourism-guide.example/getRegions/" + Settings.Lang);
 
-			var valueString = await Task.FromResult(response);
-
-			Regions = JsonConvert.DeserializeObject<List<Region>>(valueString);
+			Regions = JsonConvert.DeserializeObject<List<Region>>(response);
 		}
 
 		public async Task getSights()
@@ -136,9 +133,7 @@ namespace FenveMex
 
 			var response = await Client.GetStringAsync("http://www.tourism-guide.example/getSights/" + Settings.Lang);
 
-			var valueString = await Task.FromResult(response);
-
-			Sights = JsonConvert.DeserializeObject<List<Sight>>(valueString);
+			Sights = JsonConvert.DeserializeObject<List<Sight>>(response);
 		}
 
 
@@ -149,9 +144,7 @@ namespace FenveMex
 			// language.
 			var response = await Client.GetStringAsync("http://www.tourism-guide.example/getImages");
 
-			var valueString = await Task.FromResult(response);
-
-			Photos = JsonConvert.DeserializeObject<List<Photo>>(valueString);
+			Photos = JsonConvert.DeserializeObject<List<Photo>>(response);
 		}
 
 		/// <summary>

@@ -49,8 +49,7 @@ namespace FenveMex
 			{
 				var response = await Client.GetStringAsync("http://www.tourism-guide.example/getFacts/" + Settings.Lang);
 
-				var valueString = await Task.FromResult(response);
-				source = JsonConvert.DeserializeObject<List<Fact>>(valueString);
+				source = JsonConvert.DeserializeObject<List<Fact>>(response);
 
 				contentLoading = false;
 				contentLoaded = true;

@@ -73,9 +73,7 @@ namespace FenveMex
 			{
 				var response = await Client.GetStringAsync("http://www.tourism-guide.example/getGettingHeres/" + Settings.Lang);
 
-				var valueString = await Task.FromResult(response);
-
-				source = JsonConvert.DeserializeObject<List<GettingHere>>(valueString);
+				source = JsonConvert.DeserializeObject<List<GettingHere>>(response);
 
 				contentLoading = false;
 				contentLoaded = true;

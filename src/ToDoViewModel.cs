@@ -49,8 +49,7 @@ namespace FenveMex
 			{
 				var response = await Client.GetStringAsync("http://www.tourism-guide.example/getToDos/" + Settings.Lang);
 
-				var valueString = await Task.FromResult(response);
-				source = JsonConvert.DeserializeObject<List<ToDo>>(valueString);
+				source = JsonConvert.DeserializeObject<List<ToDo>>(response);
 
 				contentLoading = false;
 				contentLoaded = true;
